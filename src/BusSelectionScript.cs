@@ -160,7 +160,7 @@ public class BusSelectionScript : MonoBehaviour, IuserInIcentivizedCallback  {
 	}
 
 	public void handlerIAPItem(string id){
-			
+		Billing.Purchase (id, gameObject);
 	}
 		#region Activity Functions
 	void OnApplicationPause(bool pause) {

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CameraControl : MonoBehaviour {
+
+	public void disableCameraControl() {
+		enabled = false;
+	}
+}
