@@ -32,7 +32,7 @@ namespace UnityEngine
 		}
 
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		internal bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
 		public void SetActive(bool value)
@@ -130,7 +130,6 @@ namespace UnityEngine
 
 		public Quaternion rotation
 		{
-			get { return Quaternion.Euler(localEulerAngles.x, localEulerAngles.y, localEulerAngles.z); }
 			set { localEulerAngles = value.eulerAngles; }
 		}
 
