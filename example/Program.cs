@@ -44,7 +44,7 @@ public static class Program
 		Scenes.Level();
 		GameObject bus = Scenes.Objects["Bus"];
 		Action<string> show = step => Console.WriteLine("== " + step + ": bus at " + bus.transform.position + (bus.rigidbody.isKinematic ? ", frozen" : ", free")
-			+ ", respawn point " + (ReSpawn.CheckPoint == null ? "none" : ReSpawn.CheckPoint.position.ToString()));
+			+ ", respawn point " + ReSpawn.CheckPoint.position);
 		Run(0.5f);
 		show("loaded");
 		PlayerLoop.Trigger(bus, Scenes.Objects["Road"], true);

@@ -124,10 +124,16 @@ public class BusSelectionScript : MonoBehaviour, IuserInIcentivizedCallback  {
 	}
 	
 	public void incentivizeUsers() {
-		// A rewarded video adds 100 XP, but XP-based unlocks are only rechecked in Start.
+		// A rewarded video adds 100 XP and unlocks the buses that it now pays for, as Start does.
 		PlayerPrefs.SetInt ("XP", PlayerPrefs.GetInt ("XP") + 100);
 		
 		XPText.text = PlayerPrefs.GetInt ("XP", 0).ToString ("n0");
+		for (int i = 1; i <= cost.Length; i++) {
+			if (PlayerPrefs.GetInt ("XP") >= cost[i-1]) {
+				PlayerPrefs.SetInt("Bus" + i, 1);
+			}
+		}
+		CheckForUnlock();
 	}
 	
 	void CheckForUnlock() {

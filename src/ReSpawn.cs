@@ -7,6 +7,10 @@ public class ReSpawn : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         Bus = GameObject.Find("Bus");
+		// Until the bus enters a checkpoint, it respawns where the level starts it.
+		CheckPoint = new GameObject("StartPoint").transform;
+		CheckPoint.position = Bus.transform.position;
+		CheckPoint.localEulerAngles = Bus.transform.localEulerAngles;
 		SelteMex.MelrovikAds.destroyBanners ();
 	}
 	
@@ -20,7 +24,7 @@ public class ReSpawn : MonoBehaviour {
 		StopCoroutine("Timer");
         Bus.SetActive(true);
         GameOverDialog.SetActive(false);
-		// CheckPoint is static and set by the last CheckPoints trigger the bus entered; it is null
+		// CheckPoint is static and set by the last CheckPoints trigger the bus entered, or by Start
 		// before the first one.
 		Bus.transform.position = new Vector3(CheckPoint.position.x, CheckPoint.position.y, CheckPoint.position.z);
 		Bus.transform.localEulerAngles = CheckPoint.localEulerAngles;

@@ -54,13 +54,20 @@ public class LevelTests
 	[Fact]
 	public void AfterAGameOverTheBusRespawnsAtTheLastCheckpoint()
 	{
+		ReSpawn respawn = O("ReSpawn").GetComponent<ReSpawn>();
+		Bus.transform.position = new Vector3(5f, 0f, 9f);
+		Enter("Road", false);
+		Program.Run(3f);
+		respawn.Alive();
+		Assert.Equal(new Vector3(0f, 0f, 0f), Bus.transform.position);
+
 		Transform checkPoint = O("CheckPoint2").transform;
 		Enter("CheckPoint2");
 		Assert.False(checkPoint.gameObject.activeSelf);
 		Enter("Road", false);
 		Program.Run(3f);
 		Assert.True(O("GameOverDialog").activeSelf);
-		O("ReSpawn").GetComponent<ReSpawn>().Alive();
+		respawn.Alive();
 		Assert.Equal(checkPoint.position, Bus.transform.position);
 		Assert.Equal(checkPoint.localEulerAngles, Bus.transform.localEulerAngles);
 		Assert.False(Frozen);
