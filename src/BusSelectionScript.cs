@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using SelteMex;
 
-public class BusSelectionScript : MonoBehaviour, IuserInIcentivizedCallback  {
+public class BusSelectionScript : MonoBehaviour, IUserIncentivizedCallback  {
 	public GameObject buses;
 	public GameObject rightButton;
 	public GameObject leftButton;

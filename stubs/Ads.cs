@@ -13,8 +13,8 @@ namespace UnityEngine.Advertisements
 		{
 			Debug.Log("Advertisement.Show " + (zoneId ?? "(default zone)") + ": video played");
 			foreach (MonoBehaviour script in PlayerLoop.ActiveScripts())
-				if (script is SelteMex.IuserInIcentivizedCallback)
-					((SelteMex.IuserInIcentivizedCallback)script).incentivizeUsers();
+				if (script is SelteMex.IUserIncentivizedCallback)
+					((SelteMex.IUserIncentivizedCallback)script).incentivizeUsers();
 		}
 	}
 }

@@ -3,7 +3,7 @@ namespace SelteMex
 	/// <summary>
 	/// Implementers give the user their reward through incentivizeUsers.
 	/// </summary>
-	internal interface IuserInIcentivizedCallback
+	internal interface IUserIncentivizedCallback
 	{
 		void incentivizeUsers();
 	}
