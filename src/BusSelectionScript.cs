@@ -120,7 +120,7 @@ public class BusSelectionScript : MonoBehaviour, IUserIncentivizedCallback  {
 	
 	public void WatchAdButtonClick() {
 		TenlogixAds.logScreen ("WatchVideo");
-		Advertisement.Show((string)null, (ShowOptions)null);
+		Advertisement.Show();
 	}
 	
 	public void incentivizeUsers() {

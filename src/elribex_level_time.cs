@@ -17,10 +17,10 @@ public class elribex_level_time : MonoBehaviour {
 	void Start () {
 		// The four renderers are taken from go1..go4 here, so any rend1..rend4 set in the
 		// Inspector is overwritten.
-		rend1 = go1.GetComponent<MeshRenderer>()as MeshRenderer;
-		rend2 = go2.GetComponent<MeshRenderer>()as MeshRenderer;
-		rend3 = go3.GetComponent<MeshRenderer>()as MeshRenderer;
-		rend4 = go4.GetComponent<MeshRenderer>()as MeshRenderer;
+		rend1 = go1.GetComponent<MeshRenderer>();
+		rend2 = go2.GetComponent<MeshRenderer>();
+		rend3 = go3.GetComponent<MeshRenderer>();
+		rend4 = go4.GetComponent<MeshRenderer>();
 
 	}
 	

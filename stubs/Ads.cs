@@ -9,7 +9,7 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		public static void Show(string zoneId, ShowOptions options)
+		public static void Show(string zoneId = null, ShowOptions options = null)
 		{
 			Debug.Log("Advertisement.Show " + (zoneId ?? "(default zone)") + ": video played");
 			foreach (MonoBehaviour script in PlayerLoop.ActiveScripts())
