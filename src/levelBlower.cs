@@ -65,9 +65,9 @@ public class levelBlower : MonoBehaviour
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			// MyMethod releases the bus after three seconds; only this stop sets tryAnm, which
+			// EndFirstStop releases the bus after three seconds; only this stop sets tryAnm, which
 			// makes animplay pick checkanm.
-			StartCoroutine (MyMethod ());
+			StartCoroutine (EndFirstStop ());
 			Destroy (other.gameObject);
 			tryAnm = true;
 			CheckpointEffect.SetActive (true);
@@ -75,7 +75,7 @@ public class levelBlower : MonoBehaviour
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles2.SetActive (true);
 		} else if (other.tag == "checkpoint21") {
@@ -95,57 +95,57 @@ public class levelBlower : MonoBehaviour
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles3_2.SetActive (true);
 		} else if (other.tag == "checkpoint31") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles4.SetActive (true);
 		} else if (other.tag == "checkpoint61") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles6.SetActive (true);
 		} else if (other.tag == "checkpoint62") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles6_2.SetActive (true);
 		} else if (other.tag == "checkpoint63") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles6_3.SetActive (true);
 		} else if (other.tag == "checkpoint71") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles7.SetActive (true);
 		} else if (other.tag == "checkpoint81") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			StartCoroutine (MyMethod2());
+			StartCoroutine (EndStop());
 			Destroy (other.gameObject);
 			myParticles8.SetActive (true);
 		} else if (other.tag == "checkpoint82") {
 			Debug.Log ("checkpoint reached");
 			mycam.SetActive (true);
 			bus.rigidbody.isKinematic = true;
-			// The last stop uses MyMethod3, which shows snow2 instead of snow.
-			StartCoroutine (MyMethod3());
+			// The last stop uses EndLastStop, which shows snow2 instead of snow.
+			StartCoroutine (EndLastStop());
 			Destroy (other.gameObject);
 			myParticles8_2.SetActive (true);
 		}
@@ -154,7 +154,7 @@ public class levelBlower : MonoBehaviour
 
 
 
-	IEnumerator MyMethod()
+	IEnumerator EndFirstStop()
 	{
 
 		Debug.Log ("Before Waiting 2 seconds");
@@ -168,7 +168,7 @@ public class levelBlower : MonoBehaviour
 		Debug.Log("After Waiting 2 Seconds");    
 	}
 
-	IEnumerator MyMethod2()
+	IEnumerator EndStop()
 	{
 
 		Debug.Log ("Before Waiting 2 seconds");
@@ -182,7 +182,7 @@ public class levelBlower : MonoBehaviour
 		Debug.Log("After Waiting 2 Seconds");    
 	}
 
-	IEnumerator MyMethod3()
+	IEnumerator EndLastStop()
 	{
 
 		Debug.Log ("Before Waiting 2 seconds");

@@ -31,7 +31,7 @@ public class truck_animation : MonoBehaviour {
 						// plays, and the coroutine releases it.
 						bus.rigidbody.isKinematic = true; 
 						snow2.SetActive (true);
-						StartCoroutine (MyMethod ());
+						StartCoroutine (CompleteLevel ());
 						
 					
 				}
@@ -50,7 +50,7 @@ public class truck_animation : MonoBehaviour {
 						snow_cube.SetActive (false);
 						bus.rigidbody.isKinematic = true; 
 						snow28.SetActive (true);
-						StartCoroutine (MyMethod2 ());
+						StartCoroutine (EndDrop ());
 						
 			
 		}
@@ -60,7 +60,7 @@ public class truck_animation : MonoBehaviour {
 	/// After four seconds this unfreezes the bus and turns off the end camera, but does not
 	/// complete the level.
 	/// </summary>
-	IEnumerator MyMethod2()
+	IEnumerator EndDrop()
 	{
 		Debug.Log("Before Waiting 2 seconds");
 		yield return new WaitForSeconds(4);
@@ -72,7 +72,7 @@ public class truck_animation : MonoBehaviour {
 	/// After four seconds this shows level complete and unfreezes the bus, and the end camera stays
 	/// on.
 	/// </summary>
-	IEnumerator MyMethod()
+	IEnumerator CompleteLevel()
 	{
 		Debug.Log("Before Waiting 2 seconds");
 		yield return new WaitForSeconds(4);
