@@ -7,8 +7,8 @@ public class lifter_code : MonoBehaviour
 {
 	
 
-	private bool mycheck;
-	private bool mycheck2;
+	private bool raising;
+	private bool lowering;
 	public GameObject bus;
 	public GameObject oldcanvs;
 	public GameObject newcanvs;
@@ -43,7 +43,7 @@ public class lifter_code : MonoBehaviour
 	}
 	void Update ()
 	{//Boolean Condition	
-		if(mycheck)
+		if(raising)
 		{		
 			
 			//Real Action is here
@@ -54,8 +54,8 @@ public class lifter_code : MonoBehaviour
 			// then the arm locks there.
 			if(x>=min)
 			{
-				gameObject.transform.rotation = Quaternion.Euler (355,0,0);
-				mycheck=false;
+				gameObject.transform.rotation = Quaternion.Euler (min,0,0);
+				raising=false;
 				snow.SetActive(true);
 				groundsnow.SetActive(false);
 				newcanvs.SetActive(true);
@@ -71,7 +71,7 @@ public class lifter_code : MonoBehaviour
 			
 		}
 		
-		if(mycheck2)
+		if(lowering)
 		{
 			
 			x=x-1;
@@ -82,12 +82,12 @@ public class lifter_code : MonoBehaviour
 			if(x<=260)
 			{
 				gameObject.transform.rotation = Quaternion.Euler (260,0,0);
-				mycheck2=false;
+				lowering=false;
 				myParticles3.SetActive(true);
 				snow.SetActive(false);
 				oldcanvs.SetActive(true);
 				//start coroutine
-				StartCoroutine (MyMethod ());
+				StartCoroutine (ShowBusSnow ());
 				cranecame.SetActive(false);
 				newcanvs.SetActive(false);
 				bus.rigidbody.isKinematic = false;
@@ -111,23 +111,23 @@ public class lifter_code : MonoBehaviour
 	public void up()
 	{
 		gameObject.transform.rotation = Quaternion.Euler (x,0,0);
-		mycheck=true;
+		raising=true;
 	}
 	public void upleft()
 	{
-		mycheck=false;
+		raising=false;
 	}
 	public void down()
 	{
 		gameObject.transform.rotation = Quaternion.Euler (x,0,0);
-		mycheck2=true;
+		lowering=true;
 	}
 	public void downleft()
 	{
-		mycheck2=false;
+		lowering=false;
 	}
 
-	private IEnumerator MyMethod ()
+	private IEnumerator ShowBusSnow ()
 	{ 
 		Debug.Log ("Before Waiting 2 seconds"); 
 		yield return new WaitForSeconds (2); 
